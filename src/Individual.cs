@@ -78,6 +78,19 @@ namespace Network_Brivirio67_Library
             return i;
         }
 
+        /// <summary>
+        /// Fills Activities with random whole numbers of 0 or more that add up to Quantity.
+        /// </summary>
+        private void GenerateQuantity(ref int[] Activities, int Quantity)
+        {
+            for (int i = 0; i < Activities.Length - 1; i++)
+            {
+                Activities[i] = _random.Next(Quantity - CalculateQuantity(Activities) + 1);
+            }
+
+            Activities[Activities.Length - 1] = Quantity - CalculateQuantity(Activities);
+        }
+
         public void Display()
         {
             Console.WriteLine(_values[0]);

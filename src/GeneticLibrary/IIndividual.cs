@@ -1,0 +1,11 @@
+namespace GeneticLibrary
+{
+    public interface IIndividual
+    {
+        float Punishment { get; }
+
+        void CalculatePunishment();
+
+        void Mutate();
+    }
+}
