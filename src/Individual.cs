@@ -175,8 +175,8 @@ namespace Network_Brivirio67_Library
 
             // Activities 8 and 9 take everything left, so the total quantity reaches the end in
             // full.
-            _otherValues[3] = _values[3] + _values[4] + _otherValues[1];
-            _otherValues[4] = _otherValues[2] + _values[2] - _values[4];
+            _otherValues[3] = _values[3] + _values[4] + _values[2];
+            _otherValues[4] = _otherValues[2] + _otherValues[1] - _values[4];
 
             i = 0;
 
