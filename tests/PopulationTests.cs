@@ -17,5 +17,19 @@ namespace Network_Brivirio67_Library.Tests
             int[] activities = ((Individual)population[0]).Activities();
             Assert.Equal(activities.Zip(costs, (A, C) => A * C).Sum(), population[0].Punishment);
         }
+
+        [Fact]
+        public void EvolveFindsACheaperPlanThanTheStartAndRanksItFirst()
+        {
+            // The path through activities 0, 3 and 8 is plainly the cheapest.
+            int[] costs = { 1, 10, 10, 1, 10, 10, 10, 10, 1, 10 };
+            Population population = new Population(20, 0.2, 0.05, 50, 0, 100, 0, 5, 100, costs, Enumerable.Repeat(100, 10).ToArray());
+            float start = Enumerable.Range(0, 20).Min(I => { population[I].CalculatePunishment(); return population[I].Punishment; });
+
+            population.Evolve();
+
+            Assert.True(population[0].Punishment < start);
+            Assert.All(Enumerable.Range(1, 19), I => Assert.True(population[0].Punishment <= population[I].Punishment));
+        }
     }
 }
