@@ -136,9 +136,9 @@ namespace Network_Brivirio67_Library
             int i;
 
             // Only the five gene-held flows are clamped to their capacities (activity indices 0,
-            // 2, 3, 5 and 7). This must happen before the balance repairs below, which derive the
-            // other flows from these.
-            while (_values[0] > _capacities[0])
+            // 2, 3, 5 and 7), activity 0 also to the total quantity. This must happen before the
+            // balance repairs below, which derive the other flows from these.
+            while (_values[0] > _capacities[0] || _values[0] > _totalQuantity)
                 _values[0]--;
             while (_values[1] > _capacities[2])
                 _values[1]--;

@@ -30,14 +30,15 @@ namespace Network_Brivirio67_Library.Tests
         }
 
         [Theory]
-        [InlineData(100, 100, new[] { 91, 9, 15, 27, 49, 6, 18, 55, 88, 12 }, 370)]
-        [InlineData(80, 50, new[] { 80, 20, 15, 27, 38, 6, 29, 55, 88, 12 }, 740)]
-        public void CalculatePunishmentRepairsAndCostsAHandMadePlan(int Capacity0, int Capacity8, int[] Expected, float Punishment)
+        [InlineData(100, 100, 100, new[] { 91, 9, 15, 27, 49, 6, 18, 55, 88, 12 }, 370)]
+        [InlineData(100, 80, 50, new[] { 80, 20, 15, 27, 38, 6, 29, 55, 88, 12 }, 740)]
+        [InlineData(80, 100, 100, new[] { 80, 0, 15, 27, 38, 6, 9, 47, 80, 0 }, 302)]
+        public void CalculatePunishmentRepairsAndCostsAHandMadePlan(int TotalQuantity, int Capacity0, int Capacity8, int[] Expected, float Punishment)
         {
             int[] capacities = Fill(100);
             capacities[0] = Capacity0;
             capacities[8] = Capacity8;
-            Individual individual = new Individual(0, 100, 0, 5, 1, 100, Fill(1), capacities, 7);
+            Individual individual = new Individual(0, 100, 0, 5, 1, TotalQuantity, Fill(1), capacities, 7);
 
             individual.Chromosome = "10110110001111001101100001100110111";
             individual.CalculatePunishment();
