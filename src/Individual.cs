@@ -68,14 +68,14 @@ namespace Network_Brivirio67_Library
 
         private int CalculateQuantity(int[] Activites)
         {
-            int i = 0;
+            int quantity = 0;
 
             foreach (int Activity in Activites)
             {
-                i += Activity;
+                quantity += Activity;
             }
 
-            return i;
+            return quantity;
         }
 
         /// <summary>
@@ -133,7 +133,7 @@ namespace Network_Brivirio67_Library
             // bits since _values was last set.
             DecodeChromsome();
 
-            int i;
+            int breaches;
 
             // Only the five gene-held flows are clamped to their capacities (activity indices 0,
             // 2, 3, 5 and 7), activity 0 also to the total quantity. This must happen before the
@@ -178,18 +178,18 @@ namespace Network_Brivirio67_Library
             _otherValues[3] = _values[3] + _values[4] + _values[2];
             _otherValues[4] = _otherValues[2] + _otherValues[1] - _values[4];
 
-            i = 0;
+            breaches = 0;
 
             if (_otherValues[0] > _capacities[1])
-                i++;
+                breaches++;
             if (_otherValues[1] > _capacities[4])
-                i++;
+                breaches++;
             if (_otherValues[2] > _capacities[6])
-                i++;
+                breaches++;
             if (_otherValues[3] > _capacities[8])
-                i++;
+                breaches++;
             if (_otherValues[4] > _capacities[9])
-                i++;
+                breaches++;
 
             // Re-encodes the repaired values so the chromosome matches the flows the cost is
             // computed from.
@@ -198,7 +198,7 @@ namespace Network_Brivirio67_Library
             _punishment = _values[0] * _costs[0] + _otherValues[0] * _costs[1] + _values[1] * _costs[2] + _values[2] * _costs[3] + _otherValues[1] * _costs[4] + _values[3] * _costs[5] + _otherValues[2] * _costs[6] + _values[4] * _costs[7] + _otherValues[3] * _costs[8] + _otherValues[4] * _costs[9];
             // Each capacity breach on a derived flow doubles the cost, so 2 breaches multiply it
             // by 4; the derived flows are never clamped, only penalised.
-            _punishment = Convert.ToSingle(_punishment * Math.Pow(2, i));
+            _punishment = Convert.ToSingle(_punishment * Math.Pow(2, breaches));
         }
 
 
