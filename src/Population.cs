@@ -17,9 +17,7 @@ namespace Network_Brivirio67_Library
 
         public override void CrossOver(int Child, int ParentA, int ParentB)
         {
-            string _crossChromosome = _binaryChromosome.UniformCrossOver(((Individual)this[ParentA]).Chromosome,((Individual)this[ParentB]).Chromosome);
-
-            ((Individual)this[Child]).Chromosome = _crossChromosome;
+            ((Individual)this[Child]).Chromosome = _binaryChromosome.UniformCrossOver(((Individual)this[ParentA]).Chromosome,((Individual)this[ParentB]).Chromosome);
 
             // The child mutates with probability 1 in 4 (Next(4) returns 0 to 3).
             if (_random.Next(4) == 3)
